@@ -43,7 +43,7 @@ namespace SqlParser
 				if(!File.Exists(libPath))
 				{
 					//如果文件不存在，则进行释放。
-					Stream stream = System.Reflection.Assembly.GetCallingAssembly().GetManifestResourceStream("SqlParser.gudusoft.gsqlparser.yyrec.dll");
+					Stream stream = System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("SqlParser.gudusoft.gsqlparser.yyrec.dll");
 					BinaryReader br = new BinaryReader(stream);
 					FileStream fs = new FileStream(libPath, FileMode.Create);
 					BinaryWriter writer = new BinaryWriter(fs);
