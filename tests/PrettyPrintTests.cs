@@ -61,11 +61,11 @@ namespace SqlParser.Tests
 		}
 
 		[Fact]
-		public void PrettyPrint_WrapsCompactOutputAtTheMaximumLength()
+		public void PrettyPrint_WrapsCompactOutputAtTheMaximumLength_AndEndsTheLineAfterALineComment()
 		{
-			Host host = Print("select alpha, beta from some_table where alpha = 1", new FormatOption { Compact = true, MaxLengthPerLine = 20 });
+			Host host = Print("select alpha, beta -- first\nfrom some_table where alpha = 1", new FormatOption { Compact = true, MaxLengthPerLine = 20 });
 
-			Assert.Equal("SELECT alpha, beta\r\nFROM some_table\r\nWHERE alpha = 1\r\n", host.Text);
+			Assert.Equal("SELECT alpha, beta\r\n-- first\r\nFROM some_table\r\nWHERE alpha = 1\r\n", host.Text);
 		}
 
 		[Fact]
