@@ -9,8 +9,7 @@ namespace SqlParser.Tests
 	{
 		public OptionsTests()
 		{
-			File.Delete(FormatOption.FileName);
-			SqlParserOptions.GetInstance().FormatOption = new FormatOption();
+			Dispose();
 		}
 
 		public void Dispose()

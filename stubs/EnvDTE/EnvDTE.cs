@@ -33,13 +33,7 @@ namespace Microsoft.Office.Core
 {
 	public class CommandBar
 	{
-		public readonly string Name;
 		public readonly List<EnvDTE.Command> Controls = new List<EnvDTE.Command>();
-
-		public CommandBar(string name)
-		{
-			Name = name;
-		}
 	}
 
 	public class _CommandBars
@@ -49,7 +43,7 @@ namespace Microsoft.Office.Core
 		public _CommandBars(params string[] names)
 		{
 			foreach(string name in names)
-				bars[name] = new CommandBar(name);
+				bars[name] = new CommandBar();
 		}
 
 		public CommandBar this[string name]
@@ -117,7 +111,7 @@ namespace EnvDTE
 		public void AddControl(object owner, int position)
 		{
 			CommandBar bar = (CommandBar)owner;
-			bar.Controls.Insert(Math.Min(Math.Max(position - 1, 0), bar.Controls.Count), this);
+			bar.Controls.Add(this);
 			bars.Add(bar);
 		}
 
