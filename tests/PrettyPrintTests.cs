@@ -6,10 +6,10 @@ namespace SqlParser.Tests
 	public class PrettyPrintTests
 	{
 		// Pretty Print on the whole document, or from start to its end, under the dialog's options.
-		internal static Host Print(string sql, FormatOption options, int start = 0)
+		internal static Host Print(string sql, FormatOption options, int start = 0, int length = -1)
 		{
 			SqlParserOptions.GetInstance().FormatOption = options;
-			Host host = new Host(sql, start);
+			Host host = new Host(sql, start, length);
 			host.Exec("PrettyPrint");
 			return host;
 		}
@@ -19,12 +19,12 @@ namespace SqlParser.Tests
 		{
 			Host host = Print("select A, B from T join U on T.ID = U.ID where A = 1 and B = 2", new FormatOption());
 
-			Assert.Equal("SELECT a,\r\n\t   b\r\nFROM   t\r\n\t   JOIN u ON t.id = u.id\r\nWHERE  a = 1\r\n\t   AND b = 2\r\n", host.Text);
+			Assert.Equal("SELECT a,\r\n\t   b\r\nFROM   t\r\n\t   JOIN u ON t.id = u.id\r\nWHERE  a = 1\r\n\t   AND b = 2", host.Text);
 		}
 
 		[Theory]
-		[InlineData(true, "  SELECT a,\r\n         b\r\n    FROM t,\r\n         u\r\n   WHERE a = 1\r\nORDER BY a,\r\n         b\r\n")]
-		[InlineData(false, "  SELECT a, b\r\n    FROM t, u\r\n   WHERE a = 1\r\nORDER BY a, b\r\n")]
+		[InlineData(true, "  SELECT a,\r\n         b\r\n    FROM t,\r\n         u\r\n   WHERE a = 1\r\nORDER BY a,\r\n         b")]
+		[InlineData(false, "  SELECT a, b\r\n    FROM t, u\r\n   WHERE a = 1\r\nORDER BY a, b")]
 		public void PrettyPrint_StacksListsOrKeepsThemOnTheClauseLine_WithKeywordsAlignedRight(bool stacked, string expected)
 		{
 			Host host = Print("select a, b from t, u where a = 1 order by a, b", new FormatOption { Stacked = stacked, AlignLeft = false, UseTab = false });
@@ -33,8 +33,8 @@ namespace SqlParser.Tests
 		}
 
 		[Theory]
-		[InlineData("Before", "SELECT a\r\n      ,b\r\nFROM   t;\r\nINSERT INTO t (a\r\n              ,b)\r\nVALUES      (1\r\n            ,2)\r\n")]
-		[InlineData("BeforeWithSpace", "SELECT a\r\n     , b\r\nFROM   t;\r\nINSERT INTO t (a\r\n             , b)\r\nVALUES      (1\r\n           , 2)\r\n")]
+		[InlineData("Before", "SELECT a\r\n      ,b\r\nFROM   t;\r\nINSERT INTO t (a\r\n              ,b)\r\nVALUES      (1\r\n            ,2)")]
+		[InlineData("BeforeWithSpace", "SELECT a\r\n     , b\r\nFROM   t;\r\nINSERT INTO t (a\r\n             , b)\r\nVALUES      (1\r\n           , 2)")]
 		public void PrettyPrint_PutsTheCommaBeforeTheNextItem_WithTheItemsLinedUp(string comma, string expected)
 		{
 			Host host = Print("select a, b from t; insert into t (a, b) values (1, 2)", new FormatOption { LinebreaksWithComma = comma, UseTab = false });
@@ -47,12 +47,12 @@ namespace SqlParser.Tests
 		{
 			Host host = Print("select a from t where a between 1 and 2 or b = 3 and c = 4", new FormatOption { AndOrUnderWhere = true, UseTab = false });
 
-			Assert.Equal("SELECT a\r\nFROM   t\r\nWHERE  a BETWEEN 1 AND 2\r\nOR     b = 3\r\nAND    c = 4\r\n", host.Text);
+			Assert.Equal("SELECT a\r\nFROM   t\r\nWHERE  a BETWEEN 1 AND 2\r\nOR     b = 3\r\nAND    c = 4", host.Text);
 		}
 
 		[Theory]
-		[InlineData(4, "SELECT a,\r\n\t   b\r\nFROM   t\r\n")]
-		[InlineData(2, "SELECT a,\r\n\t\t\t b\r\nFROM   t\r\n")]
+		[InlineData(4, "SELECT a,\r\n\t   b\r\nFROM   t")]
+		[InlineData(2, "SELECT a,\r\n\t\t\t b\r\nFROM   t")]
 		public void PrettyPrint_StartsLinesWithTabsOfTheTabSize(int tabSize, string expected)
 		{
 			Host host = Print("select a, b from t", new FormatOption { UseTab = true, TabSize = tabSize });
@@ -65,7 +65,7 @@ namespace SqlParser.Tests
 		{
 			Host host = Print("select alpha, beta -- first\nfrom some_table where alpha = 1", new FormatOption { Compact = true, MaxLengthPerLine = 20 });
 
-			Assert.Equal("SELECT alpha, beta\r\n-- first\r\nFROM some_table\r\nWHERE alpha = 1\r\n", host.Text);
+			Assert.Equal("SELECT alpha, beta\r\n-- first\r\nFROM some_table\r\nWHERE alpha = 1", host.Text);
 		}
 
 		[Fact]
@@ -74,13 +74,13 @@ namespace SqlParser.Tests
 			string sql = "\"select a, -- note\"\r\n  \"b from t\"  ";
 			Host host = Print(sql, new FormatOption { TrimQuotedCharofEachLine = true, RemoveLineBreakBeforeParse = true, QuotedChar = '"', UseTab = false });
 
-			Assert.Equal("SELECT a,\r\n       -- note b from t\r\n", host.Text);
+			Assert.Equal("SELECT a,\r\n       -- note b from t", host.Text);
 		}
 
 		[Theory]
-		[InlineData("InitCap", "Uppercase", "Lowercase", "Select MY_COL,\r\n       count(X)\r\nFrom   MY_TABLE\r\n")]
-		[InlineData("Lowercase", "InitCap", "Uppercase", "select My_Col,\r\n       COUNT(X)\r\nfrom   My_Table\r\n")]
-		[InlineData("Unchanged", "Unchanged", "Unchanged", "sELect my_Col,\r\n       Count(x)\r\nFROM   my_TABLE\r\n")]
+		[InlineData("InitCap", "Uppercase", "Lowercase", "Select MY_COL,\r\n       count(X)\r\nFrom   MY_TABLE")]
+		[InlineData("Lowercase", "InitCap", "Uppercase", "select My_Col,\r\n       COUNT(X)\r\nfrom   My_Table")]
+		[InlineData("Unchanged", "Unchanged", "Unchanged", "sELect my_Col,\r\n       Count(x)\r\nFROM   my_TABLE")]
 		public void PrettyPrint_CasesKeywordsNamesAndFunctionsApart(string keywords, string identifier, string function, string expected)
 		{
 			Host host = Print("sELect my_Col, Count(x) FROM my_TABLE", new FormatOption { KeyWords = keywords, Identifier = identifier, Function = function, UseTab = false });
@@ -92,7 +92,7 @@ namespace SqlParser.Tests
 		public void PrettyPrint_ReportsAQuoteTheDialectLacksAsFatal_AndLeavesTheDocument()
 		{
 			Host mssql = Print("select [a] from t", new FormatOption { DataBase = "MSSQL", UseTab = false });
-			Assert.Equal("SELECT [a]\r\nFROM   t\r\n", mssql.Text);
+			Assert.Equal("SELECT [a]\r\nFROM   t", mssql.Text);
 
 			Host oracle = Print("select [a] from t", new FormatOption { DataBase = "Oracle" });
 			Assert.Equal("select [a] from t", oracle.Text);
@@ -111,9 +111,9 @@ namespace SqlParser.Tests
 		[Fact]
 		public void PrettyPrint_CarriesTheSelectionsColumnToEveryLaterLine()
 		{
-			Host host = Print("-- q\n    select a, b from t", new FormatOption { UseTab = false }, 9);
+			Host host = Print("-- q\n    select a, b from t\nprint 1", new FormatOption { UseTab = false }, 9, 18);
 
-			Assert.Equal("-- q\n    SELECT a,\r\n           b\r\n    FROM   t\r\n    ", host.Text);
+			Assert.Equal("-- q\n    SELECT a,\r\n           b\r\n    FROM   t\nprint 1", host.Text);
 		}
 	}
 }

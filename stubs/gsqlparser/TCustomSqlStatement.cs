@@ -2,7 +2,6 @@
 // and those lines as code that assigns them to a variable in each output language.
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Net;
 using System.Text;
 
@@ -21,7 +20,7 @@ namespace gudusoft.gsqlparser
 
 		internal string Text
 		{
-			get{ return string.Concat(lines.Select(l => l + "\r\n")); }
+			get{ return string.Join("\r\n", lines); }
 		}
 
 		public void ToCSharp(string varName, ref string text)
@@ -89,7 +88,7 @@ namespace gudusoft.gsqlparser
 					: "<span style=\"color:" + colour + "\">" + WebUtility.HtmlEncode(token.Text) + "</span>");
 				pos = token.Pos + token.Text.Length;
 			}
-			text = html.Append(WebUtility.HtmlEncode(sql.Substring(pos))).Append("</pre>\r\n").ToString();
+			text = html.Append(WebUtility.HtmlEncode(sql.Substring(pos))).Append("\r\n</pre>").ToString();
 		}
 
 		private static string CLiteral(string line)
@@ -101,14 +100,14 @@ namespace gudusoft.gsqlparser
 		// apart.
 		private string Code(string header, string first, string before, string after, string last, string footer, Func<string, string> literal)
 		{
-			StringBuilder code = new StringBuilder();
+			List<string> code = new List<string>();
 			if(header != null)
-				code.Append(header).Append("\r\n");
+				code.Add(header);
 			for(int i = 0; i < lines.Count; i++)
-				code.Append(i == 0 ? first : before).Append(literal(lines[i] + " ")).Append(i == lines.Count - 1 ? last : after).Append("\r\n");
+				code.Add((i == 0 ? first : before) + literal(lines[i] + " ") + (i == lines.Count - 1 ? last : after));
 			if(footer != null)
-				code.Append(footer).Append("\r\n");
-			return code.ToString();
+				code.Add(footer);
+			return string.Join("\r\n", code);
 		}
 	}
 }

@@ -84,7 +84,7 @@ namespace gudusoft.gsqlparser
 				}
 			}
 
-			FormattedSqlText.Text = string.Concat(SqlStatements.Statements.Select(s => s.Text));
+			FormattedSqlText.Text = string.Join("\r\n", SqlStatements.Statements.Select(s => s.Text));
 			ErrorMessages = string.Join("\r\n", faults);
 			return tokenFaults > 0 ? -1 : faults.Count;
 		}
