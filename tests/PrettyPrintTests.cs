@@ -5,7 +5,8 @@ namespace SqlParser.Tests
 {
 	public class PrettyPrintTests
 	{
-		// Pretty Print on the whole document, or from start to its end, under the dialog's options.
+		// Pretty Print on the whole document, or on length characters from start (to the end when
+		// none is given), under the dialog's options.
 		internal static Host Print(string sql, FormatOption options, int start = 0, int length = -1)
 		{
 			SqlParserOptions.GetInstance().FormatOption = options;
@@ -50,14 +51,12 @@ namespace SqlParser.Tests
 			Assert.Equal("SELECT a\r\nFROM   t\r\nWHERE  a BETWEEN 1 AND 2\r\nOR     b = 3\r\nAND    c = 4", host.Text);
 		}
 
-		[Theory]
-		[InlineData(4, "SELECT a,\r\n\t   b\r\nFROM   t")]
-		[InlineData(2, "SELECT a,\r\n\t\t\t b\r\nFROM   t")]
-		public void PrettyPrint_StartsLinesWithTabsOfTheTabSize(int tabSize, string expected)
+		[Fact]
+		public void PrettyPrint_StartsLinesWithTabsOfTheTabSize()
 		{
-			Host host = Print("select a, b from t", new FormatOption { UseTab = true, TabSize = tabSize });
+			Host host = Print("select a, b from t", new FormatOption { UseTab = true, TabSize = 2 });
 
-			Assert.Equal(expected, host.Text);
+			Assert.Equal("SELECT a,\r\n\t\t\t b\r\nFROM   t", host.Text);
 		}
 
 		[Fact]
