@@ -146,9 +146,9 @@ namespace SqlParser
 				{
 					// Pretty Print is offered only while the active document has a non-empty
 					// selection.
-					TextSelection ts = applicationObject.ActiveDocument.Selection as TextSelection;
 					EnvDTE.Document doc = applicationObject.ActiveDocument;
-					if(ts.Text.Length > 0)
+					TextSelection ts = doc == null ? null : doc.Selection as TextSelection;
+					if(ts != null && ts.Text.Length > 0)
 					{
 						status = (vsCommandStatus)vsCommandStatus.vsCommandStatusEnabled | vsCommandStatus.vsCommandStatusSupported;
 					}

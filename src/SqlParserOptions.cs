@@ -816,7 +816,16 @@ namespace SqlParser
 
 		private void btnSave_Click(object sender, System.EventArgs e)
 		{
-			SaveCurrentOptions();
+			// A box that holds no number, or no single quote character, stops the save; the user is
+			// told why and the dialog stays open to mend it.
+			try
+			{
+				SaveCurrentOptions();
+			}
+			catch(Exception ex)
+			{
+				MessageBox.Show(ex.Message, this.Text);
+			}
 		}
 
 		private void LoadSavedOptions()

@@ -50,35 +50,38 @@ namespace SqlParser.Tests
 		private void Run(Action action, Action<Form> dialog)
 		{
 			Exception failure = null;
-			Timer timer = new Timer { Interval = 50 };
+			Timer timer = new Timer { Interval = 50 }, boxes = new Timer { Interval = 50 };
+			// Message boxes have a timer of their own, so that one the dialog shows is closed too.
+			boxes.Tick += (sender, e) =>
+			{
+				foreach(Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && !(f is SqlParserOptions)).ToList())
+				{
+					Messages.Add((string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form));
+					form.Close();
+				}
+			};
 			timer.Tick += (sender, e) =>
 			{
-				foreach(Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList())
+				foreach(Form form in Application.OpenForms.OfType<SqlParserOptions>().Where(f => f.Visible).ToList())
 				{
-					if(form is SqlParserOptions)
+					timer.Stop();
+					try
 					{
-						timer.Stop();
-						try
-						{
-							dialog?.Invoke(form);
-						}
-						catch(Exception ex)
-						{
-							failure = ex;
-						}
-						form.Close();
-						timer.Start();
+						dialog?.Invoke(form);
 					}
-					else
+					catch(Exception ex)
 					{
-						Messages.Add((string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form));
-						form.Close();
+						failure = ex;
 					}
+					form.Close();
+					timer.Start();
 				}
 			};
 			timer.Start();
+			boxes.Start();
 			action();
 			timer.Dispose();
+			boxes.Dispose();
 			if(failure != null)
 				throw failure;
 		}

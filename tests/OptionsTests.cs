@@ -65,7 +65,8 @@ namespace SqlParser.Tests
 					Assert.True(tabSize.Enabled);
 
 					tabSize.Text = "four";
-					Assert.Throws<FormatException>(() => Host.Find<Button>(dialog, "btnSave").PerformClick());
+					Host.Find<Button>(dialog, "btnSave").PerformClick();
+					Assert.Single(host.Messages);
 				});
 			}
 			Assert.False(File.Exists(FormatOption.FileName));
