@@ -139,7 +139,7 @@ namespace SqlParser
 				// AddNamedCommand, so these strings must track both.
 				if(commandName == "SqlParser.Connect.SqlFormatterOptions")
 				{
-					status = (vsCommandStatus)vsCommandStatus.vsCommandStatusEnabled | vsCommandStatus.vsCommandStatusSupported;
+					status = vsCommandStatus.vsCommandStatusEnabled | vsCommandStatus.vsCommandStatusSupported;
 					return;
 				}
 				if (commandName == "SqlParser.Connect.PrettyPrint")
@@ -150,11 +150,11 @@ namespace SqlParser
 					TextSelection ts = doc == null ? null : doc.Selection as TextSelection;
 					if(ts != null && ts.Text.Length > 0)
 					{
-						status = (vsCommandStatus)vsCommandStatus.vsCommandStatusEnabled | vsCommandStatus.vsCommandStatusSupported;
+						status = vsCommandStatus.vsCommandStatusEnabled | vsCommandStatus.vsCommandStatusSupported;
 					}
 					else
 					{
-						status = (vsCommandStatus)vsCommandStatus.vsCommandStatusUnsupported;
+						status = vsCommandStatus.vsCommandStatusUnsupported;
 					}
 					return;
 				}
@@ -398,7 +398,7 @@ namespace SqlParser
 					// Example: a selection starting at display column 5 gives four spaces, added
 					// after every CRLF. The first line needs none because it is inserted at the
 					// cursor, which is already in that column.
-					formattedText = formattedText.PadLeft(columnNum -1, Convert.ToChar(" "));
+					formattedText = formattedText.PadLeft(columnNum -1, ' ');
 					returnText = returnText.Replace("\r\n", "\r\n" + formattedText);
 				}
 				//将格式化后的SQL插入编辑器
