@@ -340,19 +340,18 @@ namespace SqlParser
             
 			//保存开始处理SQL的光标显示列
 			int columnNum = td.Selection.TopPoint.DisplayColumn;
-			//需要做格式化开始处理的文本,也就是选中的文本
-			string formattedText = "";
+			string indent = "";
 			//给解析器赋值
 			sqlparser.SqlText.Text = td.Selection.Text;
 			string returnText = string.Empty;
 			//调用Pretty Print处理SQL
-			int n = sqlparser.PrettyPrint();
+			int result = sqlparser.PrettyPrint();
 
 			// Null or empty falls back to "sql". The stored option defaults to "varName1", so this
 			// fallback applies only when the user clears the field.
-			string newDocumentVarName = formatOption.OutputVariableName;
-			if(newDocumentVarName == string.Empty || newDocumentVarName == null)
-				newDocumentVarName = "sql";
+			string varName = formatOption.OutputVariableName;
+			if(varName == string.Empty || varName == null)
+				varName = "sql";
 
 			//根据不同的输出选项输出文本
 			switch(formatOption.Output)
@@ -361,17 +360,17 @@ namespace SqlParser
 				// code-generation outputs below use statement 0 only, so any further statements in
 				// the selection are dropped.
 				case "SQL" : returnText = sqlparser.FormattedSqlText.Text; break;
-				case "CS" : sqlparser.SqlStatements.get_Statements(0).ToCSharp(newDocumentVarName, ref returnText); break;
-				case "CSStringBuilder" : sqlparser.SqlStatements.get_Statements(0).ToCSharpStringBuilder(newDocumentVarName, ref returnText); break;
-				case "Delphi" : sqlparser.SqlStatements.get_Statements(0).ToPascal(newDocumentVarName, ref returnText); break;
-				case "Html" : sqlparser.SqlStatements.get_Statements(0).ToHtml(newDocumentVarName, ref returnText); break;
-				case "Java" : sqlparser.SqlStatements.get_Statements(0).ToJava(newDocumentVarName, ref returnText); break;
-				case "JavaStringBuilder" : sqlparser.SqlStatements.get_Statements(0).ToJavaStringBuffer(newDocumentVarName, ref returnText); break;
-				case "PHP" : sqlparser.SqlStatements.get_Statements(0).ToPhp(newDocumentVarName, ref returnText); break;
-				case "ProC" : sqlparser.SqlStatements.get_Statements(0).ToProC(newDocumentVarName, ref returnText); break;
-				case "ProCobol" : sqlparser.SqlStatements.get_Statements(0).ToProCobol(newDocumentVarName, ref returnText); break;
-				case "VBASP" : sqlparser.SqlStatements.get_Statements(0).ToVb(newDocumentVarName, ref returnText); break;
-				case "VC" : sqlparser.SqlStatements.get_Statements(0).ToVc(newDocumentVarName, ref returnText); break;
+				case "CS" : sqlparser.SqlStatements.get_Statements(0).ToCSharp(varName, ref returnText); break;
+				case "CSStringBuilder" : sqlparser.SqlStatements.get_Statements(0).ToCSharpStringBuilder(varName, ref returnText); break;
+				case "Delphi" : sqlparser.SqlStatements.get_Statements(0).ToPascal(varName, ref returnText); break;
+				case "Html" : sqlparser.SqlStatements.get_Statements(0).ToHtml(varName, ref returnText); break;
+				case "Java" : sqlparser.SqlStatements.get_Statements(0).ToJava(varName, ref returnText); break;
+				case "JavaStringBuilder" : sqlparser.SqlStatements.get_Statements(0).ToJavaStringBuffer(varName, ref returnText); break;
+				case "PHP" : sqlparser.SqlStatements.get_Statements(0).ToPhp(varName, ref returnText); break;
+				case "ProC" : sqlparser.SqlStatements.get_Statements(0).ToProC(varName, ref returnText); break;
+				case "ProCobol" : sqlparser.SqlStatements.get_Statements(0).ToProCobol(varName, ref returnText); break;
+				case "VBASP" : sqlparser.SqlStatements.get_Statements(0).ToVb(varName, ref returnText); break;
+				case "VC" : sqlparser.SqlStatements.get_Statements(0).ToVc(varName, ref returnText); break;
 				default : returnText = sqlparser.FormattedSqlText.Text; break;
 			}
             
@@ -388,7 +387,7 @@ namespace SqlParser
 
 
 			//如果格式化成功
-			if(n == 0)
+			if(result == 0)
 			{
 				//删除当前选中的SQL文本
 				td.Selection.Delete(-1);
@@ -398,14 +397,14 @@ namespace SqlParser
 					// Example: a selection starting at display column 5 gives four spaces, added
 					// after every CRLF. The first line needs none because it is inserted at the
 					// cursor, which is already in that column.
-					formattedText = formattedText.PadLeft(columnNum -1, ' ');
-					returnText = returnText.Replace("\r\n", "\r\n" + formattedText);
+					indent = indent.PadLeft(columnNum -1, ' ');
+					returnText = returnText.Replace("\r\n", "\r\n" + indent);
 				}
 				//将格式化后的SQL插入编辑器
 				td.Selection.Insert(returnText, (int)EnvDTE.vsInsertFlags.vsInsertFlagsInsertAtStart);
 			}
 			//如果格式化失败(一般来说是SQL不正确)
-			else if(n == -1)
+			else if(result == -1)
 			{
 				// -1 is reported as fatal. Any other nonzero result shows the parser's messages
 				// alone.
