@@ -37,7 +37,7 @@ namespace SqlParser
 		private System.Windows.Forms.RadioButton radBeforeWithSpace;
 		private System.Windows.Forms.RadioButton radStacked;
 		private System.Windows.Forms.RadioButton radNotStacked;
-		private System.Windows.Forms.RadioButton radAlightLeft;
+		private System.Windows.Forms.RadioButton radAlignLeft;
 		private System.Windows.Forms.RadioButton radAlignRight;
 		private System.Windows.Forms.CheckBox ckxAndOrUnderWhere;
 		private System.Windows.Forms.CheckBox ckxRemoveLinebreak;
@@ -64,7 +64,7 @@ namespace SqlParser
 		private System.Windows.Forms.TextBox tbxMaxLength;
 		private System.Windows.Forms.CheckBox ckxCompact;
 		private System.Windows.Forms.TextBox tbxTabSize;
-		private System.Windows.Forms.CheckBox ckxUseTabe;
+		private System.Windows.Forms.CheckBox ckxUseTab;
 		private System.Windows.Forms.TextBox tbxOutputVariable;
 		private System.Windows.Forms.Button btnDefault;
 		private System.Windows.Forms.Button btnClose;
@@ -128,7 +128,7 @@ namespace SqlParser
 			this.radStacked = new System.Windows.Forms.RadioButton();
 			this.radNotStacked = new System.Windows.Forms.RadioButton();
 			this.groupBox4 = new System.Windows.Forms.GroupBox();
-			this.radAlightLeft = new System.Windows.Forms.RadioButton();
+			this.radAlignLeft = new System.Windows.Forms.RadioButton();
 			this.radAlignRight = new System.Windows.Forms.RadioButton();
 			this.groupBox5 = new System.Windows.Forms.GroupBox();
 			this.ckxAndOrUnderWhere = new System.Windows.Forms.CheckBox();
@@ -164,7 +164,7 @@ namespace SqlParser
 			this.label5 = new System.Windows.Forms.Label();
 			this.groupBox11 = new System.Windows.Forms.GroupBox();
 			this.tbxTabSize = new System.Windows.Forms.TextBox();
-			this.ckxUseTabe = new System.Windows.Forms.CheckBox();
+			this.ckxUseTab = new System.Windows.Forms.CheckBox();
 			this.label6 = new System.Windows.Forms.Label();
 			this.groupBox12 = new System.Windows.Forms.GroupBox();
 			this.tbxOutputVariable = new System.Windows.Forms.TextBox();
@@ -335,7 +335,7 @@ namespace SqlParser
 			// 
 			// groupBox4
 			// 
-			this.groupBox4.Controls.Add(this.radAlightLeft);
+			this.groupBox4.Controls.Add(this.radAlignLeft);
 			this.groupBox4.Controls.Add(this.radAlignRight);
 			this.groupBox4.Location = new System.Drawing.Point(206, 82);
 			this.groupBox4.Name = "groupBox4";
@@ -344,15 +344,15 @@ namespace SqlParser
 			this.groupBox4.TabStop = false;
 			this.groupBox4.Text = "Stacked align:";
 			// 
-			// radAlightLeft
+			// radAlignLeft
 			// 
-			this.radAlightLeft.Checked = true;
-			this.radAlightLeft.Location = new System.Drawing.Point(10, 22);
-			this.radAlightLeft.Name = "radAlightLeft";
-			this.radAlightLeft.Size = new System.Drawing.Size(124, 17);
-			this.radAlightLeft.TabIndex = 4;
-			this.radAlightLeft.TabStop = true;
-			this.radAlightLeft.Text = "Align left";
+			this.radAlignLeft.Checked = true;
+			this.radAlignLeft.Location = new System.Drawing.Point(10, 22);
+			this.radAlignLeft.Name = "radAlignLeft";
+			this.radAlignLeft.Size = new System.Drawing.Size(124, 17);
+			this.radAlignLeft.TabIndex = 4;
+			this.radAlignLeft.TabStop = true;
+			this.radAlignLeft.Text = "Align left";
 			// 
 			// radAlignRight
 			// 
@@ -664,7 +664,7 @@ namespace SqlParser
 			// groupBox11
 			// 
 			this.groupBox11.Controls.Add(this.tbxTabSize);
-			this.groupBox11.Controls.Add(this.ckxUseTabe);
+			this.groupBox11.Controls.Add(this.ckxUseTab);
 			this.groupBox11.Controls.Add(this.label6);
 			this.groupBox11.Location = new System.Drawing.Point(4, 282);
 			this.groupBox11.Name = "groupBox11";
@@ -682,14 +682,14 @@ namespace SqlParser
 			this.tbxTabSize.TabIndex = 1;
 			this.tbxTabSize.Text = "10";
 			// 
-			// ckxUseTabe
+			// ckxUseTab
 			// 
-			this.ckxUseTabe.Location = new System.Drawing.Point(10, 22);
-			this.ckxUseTabe.Name = "ckxUseTabe";
-			this.ckxUseTabe.Size = new System.Drawing.Size(104, 17);
-			this.ckxUseTabe.TabIndex = 0;
-			this.ckxUseTabe.Text = "Use Tab:";
-			this.ckxUseTabe.CheckedChanged += new System.EventHandler(this.ckx_CheckedChanged);
+			this.ckxUseTab.Location = new System.Drawing.Point(10, 22);
+			this.ckxUseTab.Name = "ckxUseTab";
+			this.ckxUseTab.Size = new System.Drawing.Size(104, 17);
+			this.ckxUseTab.TabIndex = 0;
+			this.ckxUseTab.Text = "Use Tab:";
+			this.ckxUseTab.CheckedChanged += new System.EventHandler(this.ckx_CheckedChanged);
 			// 
 			// label6
 			// 
@@ -867,7 +867,7 @@ namespace SqlParser
 			// flag goes.
 			this.radStacked.Checked = fo.Stacked;
 			this.radNotStacked.Checked = !fo.Stacked;
-			this.radAlightLeft.Checked = fo.AlignLeft;
+			this.radAlignLeft.Checked = fo.AlignLeft;
 			this.radAlignRight.Checked = !fo.AlignLeft;
 			this.ckxAndOrUnderWhere.Checked = fo.AndOrUnderWhere;
 			this.ckxRemoveLinebreak.Checked = fo.RemoveLineBreakBeforeParse;
@@ -876,9 +876,9 @@ namespace SqlParser
 			// The enabled state is set directly because the CheckedChanged handler does not fire
 			// when Checked is already at the new value.
 			this.tbxQuotedChar.Enabled = this.ckxTrim.Checked;
-			this.ckxUseTabe.Checked = fo.UseTab;
+			this.ckxUseTab.Checked = fo.UseTab;
 			this.tbxTabSize.Text = fo.TabSize.ToString();
-			this.tbxTabSize.Enabled = this.ckxUseTabe.Checked;
+			this.tbxTabSize.Enabled = this.ckxUseTab.Checked;
 			this.ckxCompact.Checked = fo.Compact;
 			this.tbxMaxLength.Text = fo.MaxLengthPerLine.ToString();
 			this.tbxMaxLength.Enabled = this.ckxCompact.Checked;
@@ -897,14 +897,14 @@ namespace SqlParser
 			fo.Function = this.cbxFunction.Text;
 			fo.LinebreaksWithComma = this.OptionLinebreaksWithComma;
 			fo.Stacked = this.radStacked.Checked;
-			fo.AlignLeft = this.radAlightLeft.Checked;
+			fo.AlignLeft = this.radAlignLeft.Checked;
 			fo.AndOrUnderWhere = this.ckxAndOrUnderWhere.Checked;
 			fo.RemoveLineBreakBeforeParse = this.ckxRemoveLinebreak.Checked;
 			fo.TrimQuotedCharofEachLine = this.ckxTrim.Checked;
 			// Convert.ToChar throws unless the trimmed text is exactly one character, so an empty
 			// box fails the save. MaxLength limits typing to one character.
 			fo.QuotedChar = Convert.ToChar(tbxQuotedChar.Text.Trim());
-			fo.UseTab = this.ckxUseTabe.Checked;
+			fo.UseTab = this.ckxUseTab.Checked;
 			// Convert.ToInt32 throws on empty or non-numeric text, and this happens even while the
 			// box is disabled. In that case nothing is written and FormatOption is unchanged.
 			fo.TabSize = Convert.ToInt32(this.tbxTabSize.Text.Trim());
@@ -1079,7 +1079,7 @@ namespace SqlParser
 		{
 			this.tbxQuotedChar.Enabled = this.ckxTrim.Checked;
 			this.tbxMaxLength.Enabled = this.ckxCompact.Checked;
-			this.tbxTabSize.Enabled = this.ckxUseTabe.Checked;
+			this.tbxTabSize.Enabled = this.ckxUseTab.Checked;
 		}
 
 		private void btnClose_Click(object sender, System.EventArgs e)

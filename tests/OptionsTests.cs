@@ -58,7 +58,7 @@ namespace SqlParser.Tests
 			{
 				host.Exec("SqlFormatterOptions", dialog =>
 				{
-					CheckBox useTab = Host.Find<CheckBox>(dialog, "ckxUseTabe");
+					CheckBox useTab = Host.Find<CheckBox>(dialog, "ckxUseTab");
 					TextBox tabSize = Host.Find<TextBox>(dialog, "tbxTabSize");
 					Assert.False(tabSize.Enabled);
 					useTab.Checked = true;
