@@ -4,12 +4,10 @@ using EnvDTE;
 using System.IO;
 using System.Reflection;
 using System.Runtime.InteropServices;
-using System.Windows;
 using System.Windows.Forms;
 using gudusoft.gsqlparser;
 using gudusoft.gsqlparser.Units;
 using static gudusoft.gsqlparser.Units.lzbasetype;
-using SqlParser;
 
 namespace SqlParser
 {
@@ -77,14 +75,14 @@ namespace SqlParser
 					// AddNamedCommand throws if the command already exists. The empty catch below
 					// then leaves both command fields null, so OnDisconnection deletes nothing.
 					cmdFormatOptions= commands.AddNamedCommand(addInInstance, "SqlFormatterOptions", "SqlFormatter Options", "sqlformatter options", true, 0, ref contextGUIDS, (int)(vsCommandStatus.vsCommandStatusSupported|vsCommandStatus.vsCommandStatusEnabled));
-					Microsoft.Office.Core.CommandBar toolsCmdBar = (Microsoft.Office.Core.CommandBar)cmdBars["Tools"];
+					Microsoft.Office.Core.CommandBar toolsCmdBar = cmdBars["Tools"];
 					cmdFormatOptions.AddControl(toolsCmdBar, 1);
 
 					cmdPrettyPrint = commands.AddNamedCommand(addInInstance, "PrettyPrint", "Pretty Print", "Sql Pretty Print", true, 0, ref contextGUIDS, (int)(vsCommandStatus.vsCommandStatusSupported|vsCommandStatus.vsCommandStatusEnabled));
-					Microsoft.Office.Core.CommandBar codeWindowCmdBar = (Microsoft.Office.Core.CommandBar)cmdBars["Code Window"];
+					Microsoft.Office.Core.CommandBar codeWindowCmdBar = cmdBars["Code Window"];
 					cmdPrettyPrint.AddControl(codeWindowCmdBar, 1);
 				}
-				catch(System.Exception anyEx)
+				catch(System.Exception)
 				{
 				}
 			}

@@ -179,7 +179,7 @@ namespace SqlParser
 				}
 				return formatOption;
 			}
-			catch(System.Exception ex)
+			catch(System.Exception)
 			{
 				// Any read or parse failure, including a missing file, deletes the file and
 				// returns defaults, so a damaged file is replaced on the next save.
