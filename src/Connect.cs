@@ -2,7 +2,6 @@ using System;
 using Extensibility;
 using EnvDTE;
 using System.IO;
-using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using gudusoft.gsqlparser;

@@ -5,7 +5,6 @@ using System.Reflection;
 using System.Windows.Forms;
 using EnvDTE;
 using Extensibility;
-using SqlParser;
 using Xunit;
 
 namespace SqlParser.Tests
